@@ -54,7 +54,7 @@ namespace 玩转影音D搜索器
 			{
 				if (regM3U8.IsMatch(DataList[i]))
 				{
-					AddData = AddData + regM3U8.Replace(DataList[i], "$1").Trim() + "\r\n";
+					AddData = AddData + regM3U8.Match(DataList[i]).Value.Trim() + "\r\n";
 				}
 			}
 			return AddData;
