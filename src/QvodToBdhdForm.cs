@@ -49,7 +49,7 @@ namespace 玩转影音D搜索器
 				'\r'
 			});
 			string AddData = "";
-			Regex regM3U8 = new Regex("(?<=[(href)|(src)]=\").*?(\\.m3u8)(?=\")", RegexOptions.IgnoreCase);
+			Regex regM3U8 = new Regex("(?<=(href|src)=\")[^\"]*?(\\.m3u8)(?=\")", RegexOptions.IgnoreCase);
 			for (int i = 0; i < DataList.Length; i++)
 			{
 				if (regM3U8.IsMatch(DataList[i]))
@@ -78,8 +78,10 @@ namespace 玩转影音D搜索器
 				Stream newStream = httpWQ.GetRequestStream();
 				newStream.Write(bs, 0, bs.Length);
 				newStream.Close();
-				HttpWebResponse httpWR = (HttpWebResponse)httpWQ.GetResponse();
-				return QvodToBdhdForm.addDomain(new StreamReader(httpWR.GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd());
+				using (HttpWebResponse httpWR = (HttpWebResponse)httpWQ.GetResponse())
+				{
+					return QvodToBdhdForm.addDomain(new StreamReader(httpWR.GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd());
+				}
 			}
 			catch (Exception)
 			{
@@ -99,8 +101,10 @@ namespace 玩转影音D搜索器
                 Stream newStream = httpWQ.GetRequestStream();
                 newStream.Write(bs, 0, bs.Length);
                 newStream.Close();
-                HttpWebResponse httpWR = (HttpWebResponse)httpWQ.GetResponse();
-                return addDomain(new StreamReader(httpWR.GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd());
+                using (HttpWebResponse httpWR = (HttpWebResponse)httpWQ.GetResponse())
+                {
+                    return addDomain(new StreamReader(httpWR.GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd());
+                }
             }
             catch
             {

@@ -15,7 +15,7 @@ namespace 玩转影音D搜索器
 			Regex rPic = new Regex(RS_PicRegex, RegexOptions.Compiled);
 			for (Match mPic = rPic.Match(pageData1); mPic.Success; mPic = mPic.NextMatch())
 			{
-				p.ImageLocation = mPic.Groups["Url"].Value.Replace("//images.dmzj.com", "http://images.dmzj.com");
+				p.ImageLocation = Regex.Replace(mPic.Groups["Url"].Value, "^//images\\.dmzj\\.com", "http://images.dmzj.com");
 			}
 		}
 
@@ -81,7 +81,7 @@ namespace 玩转影音D搜索器
 			Regex rName = new Regex(RS_IntroduceRegex, RegexOptions.Compiled);
 			for (Match mName = rName.Match(pageData1); mName.Success; mName = mName.NextMatch())
 			{
-				l.Text = mName.Groups["Introduce"].Value.Replace("剧情介绍:", "").Replace("<br>", " ").Replace("</br>", " ").Replace("<p>", " ").Replace("</ p>", " ").Replace("<a>", " ").Replace("</ a >", " ").Replace("\"", " ").Replace(",", " ").Replace("'", "");
+				l.Text = mName.Groups["Introduce"].Value.Replace("剧情介绍:", "").Replace("<br>", " ").Replace("</br>", " ").Replace("<p>", " ").Replace("</p>", " ").Replace("<a>", " ").Replace("</a>", " ").Replace("\"", " ").Replace(",", " ").Replace("'", "");
 			}
 		}
 

@@ -58,8 +58,8 @@ public class Tests
 	[Fact]
 	public void AddDomainGivesEachMatchedAddress()
 	{
-		string answer = "<a href=\"http://h/x.m3u8\">x</a>\r\n<p>none</p>\r\n<a href=\"http://h/y.m3u8\">y</a>\r\n";
-		Assert.Equal("http://h/x.m3u8\r\nhttp://h/y.m3u8\r\n", QvodToBdhdForm.addDomain(answer));
+		string answer = "<a href=\"http://h/x.m3u8\">x</a>\r\n<p>none</p>\r\n<a href=\"http://h/y.m3u8\">y</a>\r\n<img class=\"c\" src=\"a.png\"><a href=\"http://h/z.m3u8\">z</a>\r\n";
+		Assert.Equal("http://h/x.m3u8\r\nhttp://h/y.m3u8\r\nhttp://h/z.m3u8\r\n", QvodToBdhdForm.addDomain(answer));
 	}
 
 	[Fact]
