@@ -32,8 +32,6 @@ namespace 玩转影音D搜索器
 		public QvodToBdhdForm()
 		{
 			this.f1 = new MainForm();
-			this.str = null;
-			this.form = null;
 			InitializeComponent();
 		}
 
@@ -43,8 +41,7 @@ namespace 玩转影音D搜索器
 
 		public static string addDomain(string urldata)
 		{
-			string Data = urldata;
-			string[] DataList = Data.Split(new char[]
+			string[] DataList = urldata.Split(new char[]
 			{
 				'\r'
 			});
@@ -74,13 +71,13 @@ namespace 玩转影音D搜索器
 				httpWQ.Method = "POST";
 				httpWQ.AllowAutoRedirect = true;
 				httpWQ.ContentType = "application/x-www-form-urlencoded";
-				httpWQ.ContentLength = (long)bs.Length;
+				httpWQ.ContentLength = bs.Length;
 				Stream newStream = httpWQ.GetRequestStream();
 				newStream.Write(bs, 0, bs.Length);
 				newStream.Close();
 				using (HttpWebResponse httpWR = (HttpWebResponse)httpWQ.GetResponse())
 				{
-					return QvodToBdhdForm.addDomain(new StreamReader(httpWR.GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd());
+					return addDomain(new StreamReader(httpWR.GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd());
 				}
 			}
 			catch (Exception)
@@ -97,7 +94,7 @@ namespace 玩转影音D搜索器
                 httpWQ.CookieContainer = Cookie;
                 httpWQ.Method = "POST";
                 httpWQ.ContentType = "application/x-www-form-urlencoded";
-                httpWQ.ContentLength = (long)bs.Length;
+                httpWQ.ContentLength = bs.Length;
                 Stream newStream = httpWQ.GetRequestStream();
                 newStream.Write(bs, 0, bs.Length);
                 newStream.Close();
@@ -133,7 +130,7 @@ namespace 玩转影音D搜索器
 			Func<string, int> mysetText = new Func<string, int>(this.setText2);
 			this.textBox2.Invoke(mysetText, new object[]
 			{
-				QvodToBdhdForm.qvodToBDHD(this.textBox1.Text)
+				qvodToBDHD(this.textBox1.Text)
 			});
 		}
 
