@@ -34,10 +34,10 @@ namespace 玩转影音D搜索器
 		{
 			IniFile config = new IniFile(Directory.GetCurrentDirectory() + "/Config.ini");
 			string RS_ActorRegex = config.IniReadValue("Regex", "ActorRegex");
-			Regex rName = new Regex(RS_ActorRegex, RegexOptions.Compiled);
-			for (Match mName = rName.Match(pageData1); mName.Success; mName = mName.NextMatch())
+			Regex rActor = new Regex(RS_ActorRegex, RegexOptions.Compiled);
+			for (Match mActor = rActor.Match(pageData1); mActor.Success; mActor = mActor.NextMatch())
 			{
-				l.Text = mName.Groups["Actor"].Value.Replace("作者:", "");
+				l.Text = mActor.Groups["Actor"].Value.Replace("作者:", "");
 			}
 		}
 
@@ -45,10 +45,10 @@ namespace 玩转影音D搜索器
 		{
 			IniFile config = new IniFile(Directory.GetCurrentDirectory() + "/Config.ini");
 			string RS_RemarkRegex = config.IniReadValue("Regex", "RemarkRegex");
-			Regex rName = new Regex(RS_RemarkRegex, RegexOptions.Compiled);
-			for (Match mName = rName.Match(pageData1); mName.Success; mName = mName.NextMatch())
+			Regex rRemark = new Regex(RS_RemarkRegex, RegexOptions.Compiled);
+			for (Match mRemark = rRemark.Match(pageData1); mRemark.Success; mRemark = mRemark.NextMatch())
 			{
-				l.Text = mName.Groups["Remark"].Value.Replace("更新:", "");
+				l.Text = mRemark.Groups["Remark"].Value.Replace("更新:", "");
 			}
 		}
 
@@ -56,10 +56,10 @@ namespace 玩转影音D搜索器
 		{
 			IniFile config = new IniFile(Directory.GetCurrentDirectory() + "/Config.ini");
 			string RS_TimeRegex = config.IniReadValue("Regex", "TimeRegex");
-			Regex rName = new Regex(RS_TimeRegex, RegexOptions.Compiled);
-			for (Match mName = rName.Match(pageData1); mName.Success; mName = mName.NextMatch())
+			Regex rTime = new Regex(RS_TimeRegex, RegexOptions.Compiled);
+			for (Match mTime = rTime.Match(pageData1); mTime.Success; mTime = mTime.NextMatch())
 			{
-				l.Text = mName.Groups["Time"].Value.Replace("更新时间:", "");
+				l.Text = mTime.Groups["Time"].Value.Replace("更新时间:", "");
 			}
 		}
 
@@ -67,10 +67,10 @@ namespace 玩转影音D搜索器
 		{
 			IniFile config = new IniFile(Directory.GetCurrentDirectory() + "/Config.ini");
 			string RS_DateRegex = config.IniReadValue("Regex", "DateRegex");
-			Regex rName = new Regex(RS_DateRegex, RegexOptions.Compiled);
-			for (Match mName = rName.Match(pageData1); mName.Success; mName = mName.NextMatch())
+			Regex rDate = new Regex(RS_DateRegex, RegexOptions.Compiled);
+			for (Match mDate = rDate.Match(pageData1); mDate.Success; mDate = mDate.NextMatch())
 			{
-				l.Text = mName.Groups["Date"].Value.Replace("时间:", "");
+				l.Text = mDate.Groups["Date"].Value.Replace("时间:", "");
 			}
 		}
 
@@ -78,10 +78,10 @@ namespace 玩转影音D搜索器
 		{
 			IniFile config = new IniFile(Directory.GetCurrentDirectory() + "/Config.ini");
 			string RS_IntroduceRegex = config.IniReadValue("Regex", "IntroduceRegex");
-			Regex rName = new Regex(RS_IntroduceRegex, RegexOptions.Compiled);
-			for (Match mName = rName.Match(pageData1); mName.Success; mName = mName.NextMatch())
+			Regex rIntroduce = new Regex(RS_IntroduceRegex, RegexOptions.Compiled);
+			for (Match mIntroduce = rIntroduce.Match(pageData1); mIntroduce.Success; mIntroduce = mIntroduce.NextMatch())
 			{
-				l.Text = mName.Groups["Introduce"].Value.Replace("剧情介绍:", "").Replace("<br>", " ").Replace("</br>", " ").Replace("<p>", " ").Replace("</p>", " ").Replace("<a>", " ").Replace("</a>", " ").Replace("\"", " ").Replace(",", " ").Replace("'", "");
+				l.Text = mIntroduce.Groups["Introduce"].Value.Replace("剧情介绍:", "").Replace("<br>", " ").Replace("</br>", " ").Replace("<p>", " ").Replace("</p>", " ").Replace("<a>", " ").Replace("</a>", " ").Replace("\"", " ").Replace(",", " ").Replace("'", "");
 			}
 		}
 
@@ -89,10 +89,10 @@ namespace 玩转影音D搜索器
 		{
 			IniFile config = new IniFile(Directory.GetCurrentDirectory() + "/Config.ini");
 			string RS_TypeRegex = config.IniReadValue("Regex", "TypeRegex");
-			Regex rName = new Regex(RS_TypeRegex, RegexOptions.Compiled);
-			for (Match mName = rName.Match(pageData1); mName.Success; mName = mName.NextMatch())
+			Regex rType = new Regex(RS_TypeRegex, RegexOptions.Compiled);
+			for (Match mType = rType.Match(pageData1); mType.Success; mType = mType.NextMatch())
 			{
-				l.Text = mName.Groups["Type"].Value.Replace("类型:", "");
+				l.Text = mType.Groups["Type"].Value.Replace("类型:", "");
 			}
 		}
 
@@ -100,10 +100,10 @@ namespace 玩转影音D搜索器
 		{
 			IniFile config = new IniFile(Directory.GetCurrentDirectory() + "/Config.ini");
 			string RS_LanguageRegex = config.IniReadValue("Regex", "LanguageRegex");
-			Regex rName = new Regex(RS_LanguageRegex, RegexOptions.Compiled);
-			for (Match mName = rName.Match(pageData1); mName.Success; mName = mName.NextMatch())
+			Regex rLanguage = new Regex(RS_LanguageRegex, RegexOptions.Compiled);
+			for (Match mLanguage = rLanguage.Match(pageData1); mLanguage.Success; mLanguage = mLanguage.NextMatch())
 			{
-				l.Text = mName.Groups["Language"].Value.Replace("语言:", "");
+				l.Text = mLanguage.Groups["Language"].Value.Replace("语言:", "");
 			}
 		}
 	}
